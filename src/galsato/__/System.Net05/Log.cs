@@ -1,0 +1,131 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+
+
+namespace Net05
+{
+    public class Log
+    {
+        
+        internal bool isOpen = false;
+        private static string AssPath = string.Empty;
+        public Log()
+        {
+        }
+        public static void WriteLog(string ex)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(AssPath))
+                {
+                    return;
+                }
+             
+                    string path = "";
+                    path = AssPath;
+
+                    path = path.Substring(0, path.LastIndexOf('\\'));
+
+                    path = path + "\\" + "com.txt";
+
+                    if (!File.Exists(path))
+                    {
+                        FileStream f = new FileStream(path, FileMode.Create, FileAccess.Write);
+                        f.Close();
+                    }
+
+                    using (StreamWriter sw = new StreamWriter(path, true))
+                    {
+                        sw.WriteLine(ex);
+                        sw.Close();
+                    }
+               
+
+            }
+            catch
+            {
+            }
+
+        }
+        public void WriteLogMx(string ex)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(AssPath))
+                {
+                    return;
+                }
+                if (isOpen == true)
+                {
+                    return;
+                }
+             
+                    string path = "";
+                    path = AssPath;
+
+                    path = path.Substring(0, path.LastIndexOf('\\'));
+
+                    path = path + "\\" + "Log.txt";
+
+                    if (!File.Exists(path))
+                    {
+                        FileStream f = new FileStream(path, FileMode.Create, FileAccess.Write);
+                        f.Close();
+                    }
+
+                    using (StreamWriter sw = new StreamWriter(path, true))
+                    {
+                        sw.WriteLine(ex);
+                        sw.Close();
+                    }
+                
+
+            }
+            catch
+            {
+            }
+
+        }
+        public void CheckLog(string thPath)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(thPath))
+                {
+                    return;
+                }
+                string path = "";
+                path = thPath;
+                AssPath = thPath;
+
+                path = path.Substring(0, path.LastIndexOf('\\'));
+
+                path = path + "\\" + "mx.txt";
+
+                if (File.Exists(path))
+                {
+                    isOpen = true;
+                }
+                else
+                { 
+                    isOpen=false;
+                }
+
+            }
+            catch
+            {
+
+                
+            }
+
+        }
+        public void SetPath(string inPath)
+        {
+            if (string.IsNullOrEmpty(AssPath))
+            {
+                AssPath = inPath;
+            }
+        }
+    }
+}
