@@ -25,9 +25,9 @@ namespace Net05
                     string path = "";
                     path = AssPath;
 
-                    path = path.Substring(0, path.LastIndexOf('\\'));
+                    path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
-                    path = path + "\\" + "com.txt";
+                    path = path + Path.DirectorySeparatorChar + "com.txt";
 
                     if (!File.Exists(path))
                     {
@@ -64,9 +64,9 @@ namespace Net05
                     string path = "";
                     path = AssPath;
 
-                    path = path.Substring(0, path.LastIndexOf('\\'));
+                    path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
-                    path = path + "\\" + "Log.txt";
+                    path = path + Path.DirectorySeparatorChar + "Log.txt";
 
                     if (!File.Exists(path))
                     {
@@ -99,9 +99,9 @@ namespace Net05
                 path = thPath;
                 AssPath = thPath;
 
-                path = path.Substring(0, path.LastIndexOf('\\'));
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
-                path = path + "\\" + "mx.txt";
+                path = path + Path.DirectorySeparatorChar + "mx.txt";
 
                 if (File.Exists(path))
                 {

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Aisino.Fwkp.BusinessObject;
@@ -13,6 +15,31 @@ namespace Net05
 
         }
         public event CustomMsgBox CustomMessageBox;
+
+        public void Open()
+        {
+            this.settings = CardFile.Read();
+            foreach (KeyValuePair<string, string> setting in this.settings)
+            {
+                FieldInfo field = typeof(TaxCard).GetField(setting.Key, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (field == null)
+                {
+                    continue;
+                }
+                if (field.FieldType == typeof(DateTime))
+                {
+                    field.SetValue(this, DateTime.Parse(setting.Value, CultureInfo.InvariantCulture));
+                }
+                else if (field.FieldType.IsEnum)
+                {
+                    field.SetValue(this, Enum.Parse(field.FieldType, setting.Value));
+                }
+                else
+                {
+                    field.SetValue(this, Convert.ChangeType(setting.Value, field.FieldType, CultureInfo.InvariantCulture));
+                }
+            }
+        }
 
 
 
