@@ -133,6 +133,14 @@ namespace Net05
             }
         }
 
+        public string AuthInfo
+        {
+            get
+            {
+                return this.authInfo;
+            }
+        }
+
         public string BankAccount
         {
             get
@@ -166,6 +174,14 @@ namespace Net05
             get
             {
                 return this.cardEffectDate;
+            }
+        }
+
+        public CTaxCardType CardType
+        {
+            get
+            {
+                return this.cardType;
             }
         }
 
@@ -210,6 +226,14 @@ namespace Net05
             get
             {
                 return this.corpCode;
+            }
+        }
+
+        public string CorpName
+        {
+            get
+            {
+                return this.corpName;
             }
         }
 
@@ -278,6 +302,14 @@ namespace Net05
             get
             {
                 return this.fxsjJt;
+            }
+        }
+
+        public int InvCount
+        {
+            get
+            {
+                return this.invCount;
             }
         }
 
@@ -350,6 +382,22 @@ namespace Net05
             get
             {
                 return this.lastRepDate.Year;
+            }
+        }
+
+        public DateTime LockDate
+        {
+            get
+            {
+                return this.lockDate;
+            }
+        }
+
+        public string LockInfo
+        {
+            get
+            {
+                return this.lockInfo;
             }
         }
 
