@@ -88,6 +88,13 @@ namespace Net05.Tests
 
             File.WriteAllText(Path.Combine(folders[0], "A3.xml"), "doc 3");
             Assert.Matches(@"^A3,2,Z,\d{8}$", net.ResponseWri());
+
+            Directory.Delete(folders[1], true);
+            File.WriteAllText(Path.Combine(folders[0], "A4.xml"), "doc 4");
+            Assert.Contains("A4.xml", net.StartSingleImport("2"));
+            Assert.True(File.Exists(Path.Combine(folders[0], "A4.xml")));
+            Directory.CreateDirectory(folders[1]);
+            Assert.Matches(@"^A4,2,Z,\d{8}$", net.StartSingleImport("2"));
         }
 
         [Fact]

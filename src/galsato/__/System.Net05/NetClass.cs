@@ -119,7 +119,12 @@ namespace Net05
                         string answer;
                         try
                         {
-                            answer = Invoicing.Import(fplx, para[0], file);
+                            // a document that cannot leave fpPath is not issued, or every pass would issue it again
+                            if (!this.MoveS(file, Path.Combine(para[2], name), null))
+                            {
+                                throw new IOException("cannot move to bfPath: " + file);
+                            }
+                            answer = Invoicing.Import(fplx, para[0], Path.Combine(para[2], name));
                             this.log.WriteLogMx(DateTime.Now.ToString(DateFormat) + " Import " + file + " " + answer);
                         }
                         catch (Exception ex)
@@ -127,7 +132,6 @@ namespace Net05
                             answer = this.Error("Import", ex);
                         }
                         File.WriteAllText(Path.Combine(para[3], name), answer);
-                        this.MoveS(file, Path.Combine(para[2], name), null);
                         answers.Add(answer);
                     }
                 }
