@@ -22,8 +22,7 @@ namespace Net05
                     return;
                 }
              
-                    string path = "";
-                    path = AssPath;
+                    string path = AssPath;
 
                     path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
@@ -61,8 +60,7 @@ namespace Net05
                     return;
                 }
              
-                    string path = "";
-                    path = AssPath;
+                    string path = AssPath;
 
                     path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
@@ -95,8 +93,7 @@ namespace Net05
                 {
                     return;
                 }
-                string path = "";
-                path = thPath;
+                string path = thPath;
                 AssPath = thPath;
 
                 path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
