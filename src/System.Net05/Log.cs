@@ -13,7 +13,7 @@ namespace Net05
         public Log()
         {
         }
-        public static void WriteLog(string ex)
+        public static void WriteLog(string message)
         {
             try
             {
@@ -36,7 +36,7 @@ namespace Net05
 
                     using (StreamWriter sw = new StreamWriter(path, true))
                     {
-                        sw.WriteLine(ex);
+                        sw.WriteLine(message);
                         sw.Close();
                     }
                
@@ -47,7 +47,7 @@ namespace Net05
             }
 
         }
-        public void WriteLogMx(string ex)
+        public void WriteLogMx(string message)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace Net05
 
                     using (StreamWriter sw = new StreamWriter(path, true))
                     {
-                        sw.WriteLine(ex);
+                        sw.WriteLine(message);
                         sw.Close();
                     }
                 
@@ -85,16 +85,16 @@ namespace Net05
             }
 
         }
-        public void CheckLog(string thPath)
+        public void CheckLog(string assemblyPath)
         {
             try
             {
-                if (string.IsNullOrEmpty(thPath))
+                if (string.IsNullOrEmpty(assemblyPath))
                 {
                     return;
                 }
-                string path = thPath;
-                AssPath = thPath;
+                string path = assemblyPath;
+                AssPath = assemblyPath;
 
                 path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
 
