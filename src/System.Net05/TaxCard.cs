@@ -317,7 +317,7 @@ namespace Net05
         {
             get
             {
-                return 0x33;
+                return 51;
             }
         }
 
